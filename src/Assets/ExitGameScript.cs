@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ExitGameScript : MonoBehaviour {
+
+    public void EndGame() {
+        Debug.Log("Application Quitting...");
+        Application.Quit();
+    }
+}
