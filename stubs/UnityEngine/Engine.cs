@@ -25,9 +25,6 @@ namespace UnityEngine {
         // Replaces the current scene's objects with the named scene's, and starts them
         public static void Load(string name) {
 
-            foreach (GameObject obj in objects) {
-                obj.destroyed = true;
-            }
             objects.Clear();
             coroutines.Clear();
             toDestroy.Clear();

@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine: UI buttons, texts and images, and scene loading.
-using UnityEngine;
 
 namespace UnityEngine.UI {
 
