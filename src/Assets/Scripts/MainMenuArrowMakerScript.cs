@@ -16,7 +16,7 @@ public class MainMenuArrowMakerScript : MonoBehaviour {
     private IEnumerator creatingArrow;
 
     //each arrow spawns with a rotation of 0,0,0
-    private Quaternion spawnRoation = Quaternion.Euler(0, 0, 0);   //0, 0, 0
+    private Quaternion spawnRotation = Quaternion.Euler(0, 0, 0);   //0, 0, 0
 
     // Start is called before the first frame update
     void Start() {
@@ -40,7 +40,7 @@ public class MainMenuArrowMakerScript : MonoBehaviour {
         Vector3 spawnPoint = new Vector3(spawnXValue, yValue, spawnRangeZ);
 
         //Instantiate to spawn the arrow
-        Instantiate(arrowToMake, spawnPoint, spawnRoation);
+        Instantiate(arrowToMake, spawnPoint, spawnRotation);
 
     }
 }
