@@ -80,8 +80,6 @@ public class RollDiceScript : MonoBehaviour {
         Button btnMinDice = minimumDiceButton.GetComponent<Button>();
         Button btnMaxDice = maximumDiceButton.GetComponent<Button>();
 
-        GameObject settingButton = this.settingButton.GetComponent<GameObject>();
-
         btnRoll.onClick.AddListener(StartRolling);
         btnIncreaseDice.onClick.AddListener(IncreaseDice);
         btnDecreaseDice.onClick.AddListener(DecreaseDice);

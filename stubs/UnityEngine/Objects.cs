@@ -90,7 +90,6 @@ namespace UnityEngine {
             return component;
         }
 
-        // no type constraint: GetComponent<GameObject>() gives null
         public T GetComponent<T>() {
 
             foreach (Component component in components) {

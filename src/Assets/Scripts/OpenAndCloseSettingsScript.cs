@@ -9,8 +9,6 @@ public class OpenAndCloseSettingsScript : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
 
-        GameObject settingsButton = this.settingsButton.GetComponent<GameObject>();
-
         isSettingOpen = false;
     }
 
